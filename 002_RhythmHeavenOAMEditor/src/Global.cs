@@ -1,0 +1,68 @@
+using System;
+using System.Drawing;
+
+namespace RhythmHeavenOAMEditor
+{
+    public static class Global
+    {
+        /// <summary>
+        /// Reads 4bpp graphics, returns as a bitmap.
+        /// </summary>
+        public static unsafe Bitmap Read4BBP(int width, int height, byte[] graphics, int[] palette, int offset = 0)
+        {
+            //Read 4bpp graphics and apply the palette
+            Bitmap result = new Bitmap(width, height);
+
+            System.Drawing.Imaging.BitmapData dat = result.LockBits(new Rectangle(0, 0, width, height),
+                System.Drawing.Imaging.ImageLockMode.WriteOnly,
+                System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+
+            int* img = (int*)dat.Scan0.ToPointer();
+            int graphicspos = 0;
+
+            for (int _ty = 0; _ty < height; _ty += 8)
+            {
+                for (int _tx = 0; _tx < width; _tx += 8)
+                {
+                    for (int _y = 0; _y < 8; _y++)
+                    {
+                        for (int _x = 0; _x < 8; _x++)
+                        {
+                            byte twopix = graphics[(offset + graphicspos)];
+                            //pixel processor...
+                            byte pixelcolor1, pixelcolor0;
+                            // Each byte holds two pixels, the low nibble being the left one; 0x3A
+                            // gives colour 10 then colour 3.
+                            pixelcolor0 = (byte)(twopix >> 4);
+                            pixelcolor1 = (byte)(twopix & 0xf);
+                            (img + _tx + (_ty + _y) * width)[(_x)] = palette[pixelcolor1];
+                            // The inner loop advances _x twice per byte, once here and once in the
+                            // for header.
+                            _x++;
+                            (img + _tx + (_ty + _y) * width)[(_x)] = palette[pixelcolor0];
+                            graphicspos++;
+                        }
+                    }
+                }
+            }
+
+            result.UnlockBits(dat);
+
+            return result;
+        }
+
+
+        /// <summary>
+        /// Changes a BGR15 color into an ARGB color
+        /// </summary>
+        public static int bgr2argb(Int16 bgr)
+        {
+            byte alpha = 0xff;
+            byte blue = (byte)((bgr & 0x1f) << 3);
+            byte green = (byte)(((bgr >> 5) & 0x1f) << 3);
+            byte red = (byte)(((bgr >> 10) & 0x1f) << 3);
+
+            return (alpha << 24) | (blue << 16) | (green << 8) | red;
+        }
+    }
+}
