@@ -53,7 +53,7 @@ namespace rhcomp
                     // Counting starts at the second copy, because the first copy already went out
                     // with the unique run. For values A B B B C, the unique run is A B and the
                     // repeat count is 2.
-                    while ((pos + repeatcount + 4) < uncompresseddata.Length && *(((UInt16*)(dataptr + pos)) + repeatcount) == val)
+                    while ((pos + repeatcount * 2) < uncompresseddata.Length && *(((UInt16*)(dataptr + pos)) + repeatcount) == val)
                         repeatcount++;
                     pos += repeatcount * 2;
                     if (pos >= uncompresseddata.Length)
