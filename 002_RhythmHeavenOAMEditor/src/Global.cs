@@ -53,6 +53,20 @@ namespace RhythmHeavenOAMEditor
 
 
         /// <summary>
+        /// Reads the 16 colours of the palette starting at offset (16 BGR15 words, 32 bytes) as
+        /// ARGB colours. Colour 0 is left transparent, as sprite hardware never draws it.
+        /// </summary>
+        public static int[] getpalette(byte[] palettesource, int offset)
+        {
+            int[] palette = new int[16];
+            for (int i = 1; i < 16; i++)
+            {
+                palette[i] = bgr2argb(BitConverter.ToInt16(palettesource, offset + i * 2));
+            }
+            return palette;
+        }
+
+        /// <summary>
         /// Changes a BGR15 color into an ARGB color
         /// </summary>
         public static int bgr2argb(Int16 bgr)

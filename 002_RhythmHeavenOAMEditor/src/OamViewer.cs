@@ -8,8 +8,7 @@ namespace RhythmHeavenOAMEditor
 {
     /// <summary>
     /// Shows one frame on a 256x256 canvas scaled by ScaleFactor and handles selection by click or
-    /// drag box. Mouse coordinates are used unscaled, so hit tests line up with the image only at
-    /// scale 1.
+    /// drag box. Mouse positions are mapped to canvas coordinates before any hit test.
     /// </summary>
     class OamViewer : PictureBox
     {
@@ -143,7 +142,7 @@ namespace RhythmHeavenOAMEditor
             {
                 bool selected = false;
 
-                m_lastpoint = e.Location;
+                m_lastpoint = ToCanvas(e.Location);
 
                 for (int i = 0; i < m_frame.OAMs.Count; i++)
                 {
@@ -188,10 +187,11 @@ namespace RhythmHeavenOAMEditor
         {
             base.OnMouseMove(e);
 
+            Point location = ToCanvas(e.Location);
             int deltax, deltay;
-            deltax = e.Location.X - m_lastpoint.X;
-            deltay = e.Location.Y - m_lastpoint.Y;
-            m_lastpoint = e.Location;
+            deltax = location.X - m_lastpoint.X;
+            deltay = location.Y - m_lastpoint.Y;
+            m_lastpoint = location;
 
             switch (m_currentstate)
             {
@@ -199,7 +199,7 @@ namespace RhythmHeavenOAMEditor
                     break;
                 case OamViewerState.dragging:
                     // The box grows by mouse deltas from its anchor, so dragging up or left gives
-                    // negative width or height.
+                    // negative width or height; DragBox puts its corners in order.
                     m_dragreigon.Width += deltax;
                     m_dragreigon.Height += deltay;
                     ReRender();
@@ -217,6 +217,7 @@ namespace RhythmHeavenOAMEditor
             base.OnMouseUp(e);
             if (m_currentstate == OamViewerState.dragging)
             {
+                Rectangle box = DragBox();
                 for (int i = 0; i < m_frame.OAMs.Count; i++)
                 {
                     OamData oam = m_frame.OAMs[i];
@@ -225,10 +226,9 @@ namespace RhythmHeavenOAMEditor
                     int oamcenterx = oambound.X + 128;
                     int oamcentery = oambound.Y + 128;
 
-                    // Only a sprite's top-left corner has to fall inside the box. Left/Right with
-                    // a negative width are swapped, so boxes dragged up or left select nothing.
-                    if (oamcenterx > m_dragreigon.Left && oamcenterx < m_dragreigon.Right &&
-                        oamcentery > m_dragreigon.Top && oamcentery < m_dragreigon.Bottom)
+                    // Only a sprite's top-left corner has to fall inside the box.
+                    if (oamcenterx > box.Left && oamcenterx < box.Right &&
+                        oamcentery > box.Top && oamcentery < box.Bottom)
                     {
                         m_selectedoams.Add(i);
                     }
@@ -256,6 +256,26 @@ namespace RhythmHeavenOAMEditor
             base.OnPaint(pe);
            
          
+        }
+
+        /// <summary>
+        /// Maps a mouse position to canvas coordinates: less the offset at which CenterImage draws
+        /// the 256*scale image, divided by the scale.
+        /// </summary>
+        private Point ToCanvas(Point location)
+        {
+            int size = 256 * m_scalefactor;
+            return new Point((location.X - (ClientSize.Width - size) / 2) / m_scalefactor,
+                (location.Y - (ClientSize.Height - size) / 2) / m_scalefactor);
+        }
+
+        /// <summary>
+        /// The drag box with its corners in order, whichever way it was dragged.
+        /// </summary>
+        private Rectangle DragBox()
+        {
+            return Rectangle.FromLTRB(Math.Min(m_dragreigon.Left, m_dragreigon.Right), Math.Min(m_dragreigon.Top, m_dragreigon.Bottom),
+                Math.Max(m_dragreigon.Left, m_dragreigon.Right), Math.Max(m_dragreigon.Top, m_dragreigon.Bottom));
         }
         #endregion
 
@@ -291,7 +311,7 @@ namespace RhythmHeavenOAMEditor
             switch (m_currentstate)
             {
                 case OamViewerState.dragging:
-                    Rectangle r = m_dragreigon;
+                    Rectangle r = DragBox();
                     r.X *= m_scalefactor;
                     r.Y *= m_scalefactor;
                     r.Width *= m_scalefactor;
