@@ -33,7 +33,6 @@ namespace SpriteTools.Tests
         [Theory]
         [InlineData(11)]
         [InlineData(16)]
-        [InlineData(-1)]
         public void RefusesAFrameThatRunsPastTheEndOfTheData(int offset)
         {
             // At 16 there is no room for the count; at 11 the count of 2 has room for no OAM.

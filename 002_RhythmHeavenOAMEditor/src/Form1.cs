@@ -147,8 +147,7 @@ namespace RhythmHeavenOAMEditor
         /// </summary>
         private void oamViewer_Paint(object sender, PaintEventArgs e)
         {
-            if (oamViewer.Frame != null)
-                tilesPictureBox.Image = oamViewer.Frame.TileSet;
+            tilesPictureBox.Image = oamViewer.Frame?.TileSet;
         }
     }
 }
