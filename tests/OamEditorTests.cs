@@ -119,6 +119,11 @@ namespace SpriteTools.Tests
             Assert.Equal(new List<int> { 1 }, viewer.SelectedOams);
             Assert.NotEqual(0, changes);
             Assert.Equal(new Size(512, 512), viewer.Image.Size);
+
+            // A click before any frame is set selects nothing.
+            TestViewer empty = new TestViewer { Frame = null };
+            empty.Press(140, 130);
+            Assert.Empty(empty.SelectedOams);
         }
 
         [Theory]

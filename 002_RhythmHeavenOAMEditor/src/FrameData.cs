@@ -70,11 +70,16 @@ namespace RhythmHeavenOAMEditor
         {
             Bitmap result = new Bitmap(256, 256);
             Graphics g = Graphics.FromImage(result);
+            // The tileset left by the last call may be shown in the tile picture, so only those
+            // decoded and replaced in this call are disposed.
+            Bitmap lasttileset = m_tileset;
 
             // Drawn from last to first so that earlier entries land on top of later ones.
             for(int i=m_Oams.Count-1;i>=0;i--)
             {
                 OamData oam = m_Oams[i];
+                if (m_tileset != lasttileset)
+                    m_tileset.Dispose();
 
                 // Palettes are 32 bytes apiece (16 colours of 2 bytes), so palette 3 starts at
                 // byte 96. The tileset is decoded again for every OAM because each may use a
@@ -108,9 +113,11 @@ namespace RhythmHeavenOAMEditor
                     }
 
                     g.DrawImage(tiletooldraw, new Point(128 + oam.XCoordinate, 128 + oam.YCoordinate));
+                    tiletooldraw.Dispose();
                 }
             }
 
+            g.Dispose();
             return result;
         }
 

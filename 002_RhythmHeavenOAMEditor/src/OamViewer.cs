@@ -136,6 +136,9 @@ namespace RhythmHeavenOAMEditor
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            // Before a frame is set there is nothing to select.
+            if (m_frame == null)
+                return;
             // Any click while something is selected or being dragged only clears the selection; a
             // second click is needed to pick again.
             if (m_currentstate == OamViewerState.idle)
@@ -307,6 +310,7 @@ namespace RhythmHeavenOAMEditor
             Bitmap drawn = m_frame.Draw(m_tilesource, m_palettesource);
 
             g.DrawImage(drawn, 0, 0, 256 * m_scalefactor, 256 * m_scalefactor);
+            drawn.Dispose();
 
             switch (m_currentstate)
             {
@@ -373,9 +377,13 @@ namespace RhythmHeavenOAMEditor
                     break;
             }
 
-            // The image is replaced without disposing the previous one; CenterImage keeps it
-            // centred in the box.
+            g.Dispose();
+            // The previous image is disposed once replaced; CenterImage keeps the new one centred
+            // in the box.
+            Image previous = Image;
             Image = final;
+            if (previous != null)
+                previous.Dispose();
         }
         #endregion
 
