@@ -84,7 +84,7 @@ namespace RhythmHeavenOAMEditor
                 // Palettes are 32 bytes apiece (16 colours of 2 bytes), so palette 3 starts at
                 // byte 96. The tileset is decoded again for every OAM because each may use a
                 // different palette.
-                m_tileset = Global.Read4BBP(256, 256, tilesource, Global.getpalette(palettesource, oam.PaletteIndex*32), 0);
+                m_tileset = Global.Read4BPP(256, 256, tilesource, Global.getpalette(palettesource, oam.PaletteIndex*32), 0);
                 int ta_tileoffsetXtrans = oam.TileIndex;
                 // The tileset is 32 tiles of 8 pixels across, so tile index 70 sits at column 6,
                 // row 2, i.e. pixel (48,16).

@@ -8,7 +8,7 @@ namespace RhythmHeavenOAMEditor
         /// <summary>
         /// Reads 4bpp graphics, returns as a bitmap.
         /// </summary>
-        public static unsafe Bitmap Read4BBP(int width, int height, byte[] graphics, int[] palette, int offset = 0)
+        public static unsafe Bitmap Read4BPP(int width, int height, byte[] graphics, int[] palette, int offset = 0)
         {
             //Read 4bpp graphics and apply the palette
             Bitmap result = new Bitmap(width, height);
@@ -28,18 +28,18 @@ namespace RhythmHeavenOAMEditor
                     {
                         for (int _x = 0; _x < 8; _x++)
                         {
-                            byte twopix = graphics[(offset + graphicspos)];
+                            byte twopix = graphics[offset + graphicspos];
                             //pixel processor...
-                            byte pixelcolor1, pixelcolor0;
+                            byte leftcolor, rightcolor;
                             // Each byte holds two pixels, the low nibble being the left one; 0x3A
                             // gives colour 10 then colour 3.
-                            pixelcolor0 = (byte)(twopix >> 4);
-                            pixelcolor1 = (byte)(twopix & 0xf);
-                            (img + _tx + (_ty + _y) * width)[(_x)] = palette[pixelcolor1];
+                            rightcolor = (byte)(twopix >> 4);
+                            leftcolor = (byte)(twopix & 0xf);
+                            (img + _tx + (_ty + _y) * width)[_x] = palette[leftcolor];
                             // The inner loop advances _x twice per byte, once here and once in the
                             // for header.
                             _x++;
-                            (img + _tx + (_ty + _y) * width)[(_x)] = palette[pixelcolor0];
+                            (img + _tx + (_ty + _y) * width)[_x] = palette[rightcolor];
                             graphicspos++;
                         }
                     }
@@ -72,11 +72,11 @@ namespace RhythmHeavenOAMEditor
         public static int bgr2argb(Int16 bgr)
         {
             byte alpha = 0xff;
-            byte blue = (byte)((bgr & 0x1f) << 3);
+            byte red = (byte)((bgr & 0x1f) << 3);
             byte green = (byte)(((bgr >> 5) & 0x1f) << 3);
-            byte red = (byte)(((bgr >> 10) & 0x1f) << 3);
+            byte blue = (byte)(((bgr >> 10) & 0x1f) << 3);
 
-            return (alpha << 24) | (blue << 16) | (green << 8) | red;
+            return (alpha << 24) | (red << 16) | (green << 8) | blue;
         }
     }
 }
