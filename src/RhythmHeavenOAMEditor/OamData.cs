@@ -208,7 +208,7 @@ namespace RhythmHeavenOAMEditor
             {
                 attribute3 = (UInt16)(attribute3 & 0xfc00);
                 // value is not masked; an index above 0x3FF would spill into the palette bits.
-                attribute3 = (UInt16)(attribute3 | (UInt16)value);
+                attribute3 = (UInt16)(attribute3 | value);
             }
         }
 
@@ -234,8 +234,7 @@ namespace RhythmHeavenOAMEditor
         /// </summary>
         public Rectangle GetDimensions()
         {
-            Rectangle result = new Rectangle(new Point(XCoordinate, YCoordinate), OamSizeTable[Size][Shape]);
-            return result;
+            return new Rectangle(new Point(XCoordinate, YCoordinate), OamSizeTable[Size][Shape]);
         }
 
         public unsafe byte[] ToBytes()
