@@ -85,35 +85,34 @@ namespace RhythmHeavenOAMEditor
                 // byte 96. The tileset is decoded again for every OAM because each may use a
                 // different palette.
                 m_tileset = Global.Read4BPP(256, 256, tilesource, Global.getpalette(palettesource, oam.PaletteIndex*32), 0);
-                int ta_tileoffsetXtrans = oam.TileIndex;
                 // The tileset is 32 tiles of 8 pixels across, so tile index 70 sits at column 6,
                 // row 2, i.e. pixel (48,16).
-                int ta_tileoffsetYtrans = ta_tileoffsetXtrans / 32;
-                ta_tileoffsetXtrans = ta_tileoffsetXtrans % 32;
+                int tilerow = oam.TileIndex / 32;
+                int tilecolumn = oam.TileIndex % 32;
 
                 Size spritesize = oam.GetDimensions().Size;
 
                 // Sprites whose tiles would run off the 256x256 tileset are skipped, as Clone
                 // would throw.
-                if ((ta_tileoffsetXtrans * 8) + spritesize.Width <= m_tileset.Width &&
-                    (ta_tileoffsetYtrans * 8) + spritesize.Height <= m_tileset.Height)
+                if ((tilecolumn * 8) + spritesize.Width <= m_tileset.Width &&
+                    (tilerow * 8) + spritesize.Height <= m_tileset.Height)
                 {
 
 
-                    Bitmap tiletooldraw = m_tileset.Clone(new Rectangle(new Point(ta_tileoffsetXtrans * 8, ta_tileoffsetYtrans * 8), spritesize), m_tileset.PixelFormat);
+                    Bitmap tiletodraw = m_tileset.Clone(new Rectangle(new Point(tilecolumn * 8, tilerow * 8), spritesize), m_tileset.PixelFormat);
 
-                    if (oam.HorizonalFlip == true)
+                    if (oam.HorizonalFlip)
                     {
-                        tiletooldraw.RotateFlip(RotateFlipType.RotateNoneFlipX);
+                        tiletodraw.RotateFlip(RotateFlipType.RotateNoneFlipX);
                     }
 
-                    if (oam.VerticalFlip == true)
+                    if (oam.VerticalFlip)
                     {
-                        tiletooldraw.RotateFlip(RotateFlipType.Rotate180FlipX);
+                        tiletodraw.RotateFlip(RotateFlipType.Rotate180FlipX);
                     }
 
-                    g.DrawImage(tiletooldraw, new Point(128 + oam.XCoordinate, 128 + oam.YCoordinate));
-                    tiletooldraw.Dispose();
+                    g.DrawImage(tiletodraw, new Point(128 + oam.XCoordinate, 128 + oam.YCoordinate));
+                    tiletodraw.Dispose();
                 }
             }
 

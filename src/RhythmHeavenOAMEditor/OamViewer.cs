@@ -25,8 +25,8 @@ namespace RhythmHeavenOAMEditor
         #region modifiables
         private OamViewerState m_currentstate;
         int m_scalefactor;
-        Rectangle m_dragreigon;
-        Rectangle m_selectedreigon;
+        Rectangle m_dragregion;
+        Rectangle m_selectedregion;
         List<int> m_selectedoams;
         public int ScaleFactor
         {
@@ -115,12 +115,12 @@ namespace RhythmHeavenOAMEditor
                 // Clearing here empties the list in place, so a list passed to SelectedOams is
                 // emptied too.
                 case OamViewerState.idle:
-                    m_selectedreigon = new Rectangle(0, 0, 0, 0);
+                    m_selectedregion = new Rectangle(0, 0, 0, 0);
                     m_selectedoams.Clear();
                     OnSelectedOamsChanged();
                     break;
                 case OamViewerState.dragging:
-                    m_dragreigon = new Rectangle(m_lastpoint, new Size(0, 0));
+                    m_dragregion = new Rectangle(m_lastpoint, new Size(0, 0));
                     break;
                 case OamViewerState.singleselected:
                     break;
@@ -203,8 +203,8 @@ namespace RhythmHeavenOAMEditor
                 case OamViewerState.dragging:
                     // The box grows by mouse deltas from its anchor, so dragging up or left gives
                     // negative width or height; DragBox puts its corners in order.
-                    m_dragreigon.Width += deltax;
-                    m_dragreigon.Height += deltay;
+                    m_dragregion.Width += deltax;
+                    m_dragregion.Height += deltay;
                     ReRender();
                     break;
                 case OamViewerState.singleselected:
@@ -277,8 +277,8 @@ namespace RhythmHeavenOAMEditor
         /// </summary>
         private Rectangle DragBox()
         {
-            return Rectangle.FromLTRB(Math.Min(m_dragreigon.Left, m_dragreigon.Right), Math.Min(m_dragreigon.Top, m_dragreigon.Bottom),
-                Math.Max(m_dragreigon.Left, m_dragreigon.Right), Math.Max(m_dragreigon.Top, m_dragreigon.Bottom));
+            return Rectangle.FromLTRB(Math.Min(m_dragregion.Left, m_dragregion.Right), Math.Min(m_dragregion.Top, m_dragregion.Bottom),
+                Math.Max(m_dragregion.Left, m_dragregion.Right), Math.Max(m_dragregion.Top, m_dragregion.Bottom));
         }
         #endregion
 

@@ -83,9 +83,9 @@ namespace rhcomp
             Recompress(uncompresseddata, out List<byte> compresseddata, out List<byte> rlebytes);
 
             string dest = Path.ChangeExtension(f, ".dat");
-            string orledest = Path.ChangeExtension(f, ".rle");
+            string rledest = Path.ChangeExtension(f, ".rle");
             File.WriteAllBytes(dest, compresseddata.ToArray());
-            File.WriteAllBytes(orledest, rlebytes.ToArray());
+            File.WriteAllBytes(rledest, rlebytes.ToArray());
         }
     }
 }
